@@ -41,7 +41,7 @@ public class Betting_GUI : MonoBehaviour
         if (gameflow.free_spins > 0)
             return;
 
-        int lines = int.Parse(Current_Lines.GetComponent<Text>().text);
+        int lines = 100;
         int bet = int.Parse(CurrentBet.GetComponent<Text>().text);
 
         int credits = PlayerPrefs.GetInt("Credits", 5000);
@@ -53,15 +53,12 @@ public class Betting_GUI : MonoBehaviour
             bet = 50;
         }
 
-        // Steps the per-line bet down by 5 while the total is over credits, then by 1 below that,
-        // stopping at 5 and 1. With 100 lines and 730 credits, 50 drops to 10 and then to 7.
-        for (; bet * lines > credits && bet > 5;bet-= 5) ;
+        // Steps the per-line bet down by 5 while a bet 5 lower is still over credits, then by 1 to
+        // the largest that fits, stopping at 5 and 1. With 100 lines and 730 credits, 50 drops to 10
+        // and then to 7.
+        for (; (bet - 5) * lines > credits && bet > 5;bet-= 5) ;
 
         for(; bet* lines > credits && bet > 1; bet--);
-
-        // Lines is forced to 100 after the bet was fitted to the old line count. The new total of
-        // bet * 100 can therefore still exceed credits.
-        lines = 100;
 
         update_line_bet(bet, lines);
     }

@@ -69,9 +69,8 @@ public class Button_Click : MonoBehaviour
             case "Five Card Pickem":
                 next_scene = "Minigame-Five-Card-Pickem";
                 break;
-            case "Wheel":
-                // This scene name must match the build entry exactly as spelled here.
-                next_scene = "Mnigame-Spinner";
+            case "Spinner":
+                next_scene = "Minigame-Spinner";
                 break;
             default:
                 break;

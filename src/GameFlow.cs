@@ -105,6 +105,7 @@ public class GameFlow : MonoBehaviour {
             update_wins = true;
             update_winnings.set_increment(winnings);
             credits += winnings;
+            PlayerPrefs.SetInt("Credits", credits);
         }
         PlayerPrefs.SetInt("Minigame Winnings", 0);
 

@@ -75,12 +75,14 @@ public class Game_Spinner : MonoBehaviour
 		
 
 		int cbet = PlayerPrefs.GetInt("Current Bet", 25);
-		// Same bet scaling as Pickem, but a bet under 25 leaves mod at 0 and every slice shows 0.
+		// Same bet scaling as Pickem: a bet under 25 is raised to 1.
 		int mod = (cbet / 25);
 		if(PlayerPrefs.GetString("Previous Level", "Main_Slot") == "Minigame_Menu")
 		{
 			mod = 20;
 		}
+		if(mod < 1)
+			mod = 1;
 		
 		// Slices 10, 21 and 23 get no value here; their text comes from the scene.
 		GameObject.Find("1").GetComponent<TextMesh>().text = create_string(25*mod);

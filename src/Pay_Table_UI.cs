@@ -64,6 +64,7 @@ public class Pay_Table_UI : MonoBehaviour{
             
             pay_lines.transform.SetParent(hidden.transform);
             pay_table.transform.SetParent(visible.transform);
+            update_pays();
 
         }
         else if(pay_table.transform.parent.name == "Visible") {

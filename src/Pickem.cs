@@ -80,9 +80,8 @@ public class Pickem : MonoBehaviour {
 	{
 		//can only flip card if picks are > 0
 		int picks = PlayerPrefs.GetInt ("Pickem Picks", 0);
-		// rotate is never checked here, so clicking the same card again uses another pick and pays
-		// its prize again.
-		if (picks > 0) {
+		// A card that is already turned pays nothing more.
+		if (picks > 0 && !rotate) {
 			rotate = true;		//allow for card rotation & flip
 
 			picks--;			//reduce picks as it was used
