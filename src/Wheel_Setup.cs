@@ -22,9 +22,9 @@ public class Wheel_Setup : MonoBehaviour
 				// Reads the total from the screen, so the label must hold a plain integer when the
 				// timer expires.
 				int winnings = int.Parse(GameObject.Find("Total").GetComponent<Text>().text);
-				int plays = PlayerPrefs.GetInt("Spinner Plays", 0);
+				int plays = PlayerPrefs.GetInt("Wheel Plays", 0);
 				plays += 1;
-				PlayerPrefs.SetInt("Spinner Plays", plays);
+				PlayerPrefs.SetInt("Wheel Plays", plays);
 				plays = PlayerPrefs.GetInt("Spinner Winnings", 0);
 				plays += winnings;
 				PlayerPrefs.SetInt("Spinner Winnings", plays);

@@ -2,7 +2,6 @@
 // blank placeholders in Resources/, there is no audio device and nothing is drawn. See README.md.
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
@@ -151,7 +150,6 @@ namespace UnityEngine
         public static float GetFloat(string key, float defaultValue = 0f) => prefs.GetValueOrDefault(key) is float v ? v : defaultValue;
         public static string GetString(string key, string defaultValue = "") => prefs.GetValueOrDefault(key) is string v ? v : defaultValue;
         public static void SetInt(string key, int value) => prefs[key] = value;
-        public static void SetFloat(string key, float value) => prefs[key] = value;
         public static void SetString(string key, string value) => prefs[key] = value;
         public static void DeleteAll() => prefs.Clear();
 
@@ -162,14 +160,13 @@ namespace UnityEngine
             if (!File.Exists(path))
                 return;
             foreach (string[] p in JsonSerializer.Deserialize<string[][]>(File.ReadAllText(path)))
-                prefs[p[1]] = p[0] == "int" ? int.Parse(p[2]) : p[0] == "float" ? float.Parse(p[2], CultureInfo.InvariantCulture) : p[2];
+                prefs[p[1]] = p[0] == "int" ? int.Parse(p[2]) : p[2];
         }
 
         public static void Save()
         {
             if (file != null)
-                File.WriteAllText(file, JsonSerializer.Serialize(prefs.Select(p => new[] {
-                    p.Value is int ? "int" : p.Value is float ? "float" : "string", p.Key, Convert.ToString(p.Value, CultureInfo.InvariantCulture) })));
+                File.WriteAllText(file, JsonSerializer.Serialize(prefs.Select(p => new[] { p.Value is int ? "int" : "string", p.Key, p.Value.ToString() })));
         }
     }
 }

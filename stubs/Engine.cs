@@ -239,7 +239,7 @@ namespace UnityEngine
         /// <summary>A mouse click: the object's Button, or OnMouseDown where an enabled Collider takes it.</summary>
         public static bool Click(GameObject go)
         {
-            if (go == null || !objects.Contains(go) || !go.activeInHierarchy)
+            if (go == null || !go.activeInHierarchy)
                 return false;
             Button button = go.GetComponent<Button>();
             if (button != null)

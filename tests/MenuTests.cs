@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using UnityEngine.UI;
@@ -12,6 +13,28 @@ public class MenuTests
         PlayerPrefs.SetString("Last Play Date", date);
         PlayerPrefs.SetInt("Consecutive Days", days);
         PlayerPrefs.SetInt("Credits", credits);
+    }
+
+    [Fact]
+    public void The_start_takes_typed_commands_and_shows_the_screen()
+    {
+        var output = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(output);
+        try
+        {
+            Play.Open("Main_Menu");
+            Play.Do("click Standard", "scene", "show Credits", "show", "click Nowhere", "key Q");
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        string shown = output.ToString().Replace("\r", "");
+        Assert.Contains("Loaded scene GUI_Slot\n", shown);
+        Assert.Contains("GUI_Slot\nCredits: 5000\n", shown);
+        Assert.Contains("Hidden/Pay Table/Icon_1/Text: 5-<color=gray>60</color>\\n", shown);
+        Assert.Contains("nothing to click at Nowhere\nno key Q\n", shown);
     }
 
     [Fact]

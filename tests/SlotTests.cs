@@ -11,6 +11,12 @@ public class SlotTests
     static Spin_Slot Reels => GameObject.Find("Canvas").GetComponent<Spin_Slot>();
     static string[] Names => Camera.main.GetComponent<Game_Odds>().names;
 
+    static Action Stake(int lines, int total) => () =>
+    {
+        PlayerPrefs.SetInt("Lines", lines);
+        PlayerPrefs.SetInt("Current Bet", total);
+    };
+
     /// <summary>Two symbols taking turns reel by reel: no line pays.</summary>
     static string Nothing(int reel, int row) => reel % 2 == 0 ? "two" : "three";
 
@@ -55,11 +61,7 @@ public class SlotTests
     [Fact]
     public void Five_of_a_kind_pays_on_every_line_at_the_stake_per_line()
     {
-        Play.Open("GUI_Slot", () =>
-        {
-            PlayerPrefs.SetInt("Lines", 100);
-            PlayerPrefs.SetInt("Current Bet", 200);
-        });
+        Play.Open("GUI_Slot", Stake(100, 200));
         Land((x, y) => "ten");
         Assert.Equal(100 * 1500 * 2, Flow.winnings);
         Assert.Equal(5000 + 300000, PlayerPrefs.GetInt("Credits"));
@@ -98,11 +100,7 @@ public class SlotTests
     [Fact]
     public void The_wild_symbol_turns_wild_and_extends_a_run()
     {
-        Play.Open("GUI_Slot", () =>
-        {
-            PlayerPrefs.SetInt("Lines", 1);
-            PlayerPrefs.SetInt("Current Bet", 3);
-        });
+        Play.Open("GUI_Slot", Stake(1, 3));
         Wild_Bonus wild = Camera.main.GetComponent<Wild_Bonus>();
         wild.activate();
         string a = wild.wild == "one" ? "five" : "one", b = wild.wild == "two" ? "six" : "two";
@@ -122,11 +120,7 @@ public class SlotTests
         Assert.Equal("150", Play.Shown("Bet"));
         Assert.Equal(150, PlayerPrefs.GetInt("Current Bet"));
 
-        Play.Open("GUI_Slot", () =>
-        {
-            PlayerPrefs.SetInt("Lines", 100);
-            PlayerPrefs.SetInt("Current Bet", 1000000);
-        });
+        Play.Open("GUI_Slot", Stake(100, 1000000));
         Play.Do("click Lines Up", "click Bet Up");
         Assert.Equal("100", Play.Shown("Current_Lines"));
         Assert.Equal("10000", Play.Shown("CurrentBet"));
@@ -134,11 +128,7 @@ public class SlotTests
         Assert.Equal("50", Play.Shown("Current_Lines"));
         Assert.Equal("9000", Play.Shown("CurrentBet"));
 
-        Play.Open("GUI_Slot", () =>
-        {
-            PlayerPrefs.SetInt("Lines", 1);
-            PlayerPrefs.SetInt("Current Bet", 1);
-        });
+        Play.Open("GUI_Slot", Stake(1, 1));
         Play.Do("click Lines Down", "click Bet Down");
         Assert.Equal("1", Play.Shown("Current_Lines"));
         Assert.Equal("1", Play.Shown("CurrentBet"));
