@@ -10,6 +10,10 @@ public class Update_Winnings : MonoBehaviour {
 	private int increment;
 	private GameObject display;
 
+	void Awake () {
+		display = GameObject.Find("Winnings");
+	}
+
 	// Sized so the count from the shown value finishes in about two seconds, at least 1.
 	public void set_increment (int target) {
 		increment = Mathf.CeilToInt(((target - get_value()) * Time.deltaTime) / 2);
@@ -27,8 +31,6 @@ public class Update_Winnings : MonoBehaviour {
 	}
 
 	int get_value () {
-		if (display == null)
-			display = GameObject.Find("Winnings");
 		Text text = display.GetComponent<Text>();
 		return int.Parse(text != null ? text.text : display.GetComponent<TextMesh>().text);
 	}
