@@ -109,14 +109,11 @@ public static class Program
             string name = go.name;
             for (Transform t = go.transform.parent; t != null; t = t.parent)
                 name = t.name + "/" + name;
-            bool under = root == null, active = true;
-            for (Transform t = go.transform; t != null; t = t.parent)
-            {
-                under |= t.gameObject == root;
-                active &= t.gameObject.activeSelf;
-            }
+            bool under = root == null;
+            for (Transform t = go.transform; t != null && !under; t = t.parent)
+                under = t.gameObject == root;
             string shown = Shown(go);
-            if (under && active && shown != null)
+            if (under && go.activeInHierarchy && shown != null)
                 Console.WriteLine(name + ": " + shown.Replace("\n", "\\n"));
         }
     }

@@ -40,7 +40,7 @@ namespace UnityEngine
         public string tag = "Untagged";
         public Transform transform => (Transform)components[0];
         public bool activeSelf => active;
-        internal bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+        public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
         public GameObject()
         {
@@ -197,8 +197,7 @@ namespace UnityEngine
         /// <summary>Takes the object and its children out of the scene, to be handed to a field.</summary>
         public static T Prefab<T>(T obj) where T : Object
         {
-            foreach (Transform t in Tree(obj is GameObject go ? go.transform : ((Component)(Object)obj).transform))
-                objects.Remove(t.gameObject);
+            Unlist(obj is GameObject go ? go.transform : ((Component)(Object)obj).transform);
             return obj;
         }
 
@@ -216,8 +215,7 @@ namespace UnityEngine
                 if (o is GameObject go)
                 {
                     go.transform.SetParent(null);
-                    foreach (Transform t in Tree(go.transform))
-                        objects.Remove(t.gameObject);
+                    Unlist(go.transform);
                 }
                 else if (o is Component c)
                     c.gameObject.components.Remove(c);
@@ -294,6 +292,12 @@ namespace UnityEngine
 
         internal static bool Named(Transform t, string[] names, int i) =>
             i < 0 || (t != null && t.name == names[i] && (i == 0 || Named(t.parent, names, i - 1)));
+
+        static void Unlist(Transform root)
+        {
+            foreach (Transform t in Tree(root))
+                objects.Remove(t.gameObject);
+        }
 
         static IEnumerable<Transform> Tree(Transform t) => new[] { t }.Concat(t.children.SelectMany(Tree));
 
