@@ -83,7 +83,7 @@ public class Betting_GUI : MonoBehaviour
         {
             lines += 5;
         }
-        else if (lines < 50)
+        else if (lines < 100)
         {
             lines *= 2;
         }

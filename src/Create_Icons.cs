@@ -37,7 +37,7 @@ public class Create_Icons : MonoBehaviour {
 
             bg.GetComponent<Image>().color = new Color(red / 255f, green / 255f, blue / 255f);
 
-            int bg_num = PlayerPrefs.GetInt("Custom Set " + cust_set + " BG");
+            int bg_num = PlayerPrefs.GetInt("Custom Set " + cust_set + " BG", 1);
             bg.GetComponent<Image>().sprite = Resources.Load<Sprite>("Icons/Backgrounds/Background_" + bg_num.ToString());
 
             red = PlayerPrefs.GetInt("Custom Set " + cust_set + " BG2-Red", 200);

@@ -110,6 +110,7 @@ public class GameFlow : MonoBehaviour {
         PlayerPrefs.SetInt("Minigame Winnings", 0);
 
         free_spins = PlayerPrefs.GetInt("Free Spins", 0);
+        PlayerPrefs.SetInt("Free Spins", 0);
         if(free_spins > 0)
         {
             FreeSpins.GetComponent<Text>().enabled = true;

@@ -53,7 +53,7 @@ public class HowToPlay_Bomb : HowToPlay {
 		howto += "• Then choose a wire to select Bonus." + "\n";
 		howto += "• Cutting a wire that disarms the bomb increases your prize ";
 		howto += "\n";
-		howto += "• Cutting a wire that detonates the bomb increases your prize ";
+		howto += "• Cutting a wire that detonates the bomb ends the game ";
 		howto += "\n";
 		return howto;
 	}

@@ -242,9 +242,10 @@ namespace UnityEngine
             Button button = go.GetComponent<Button>();
             if (button != null)
             {
-                if (button.enabled)
-                    button.onClick.Invoke();
-                return button.enabled;
+                if (!button.enabled)
+                    return false;
+                button.onClick.Invoke();
+                return true;
             }
             Collider collider = go.GetComponent<Collider>();
             if (collider == null || !collider.enabled)

@@ -82,6 +82,11 @@ public class SlotTests
         Assert.Equal(4, Flow.free_spins);
         Assert.Equal(5000, Flow.credits);
         Assert.True(Camera.main.GetComponent<Wild_Bonus>().activated);
+
+        Play.Open("GUI_Slot", () => PlayerPrefs.SetInt("Free Spins", 3));
+        Assert.Equal("3", Play.Shown("FreeSpins"));
+        Play.Reload("GUI_Slot");
+        Assert.Equal(0, Flow.free_spins);
     }
 
     [Fact]
@@ -119,6 +124,8 @@ public class SlotTests
         Assert.Equal("3", Play.Shown("CurrentBet"));
         Assert.Equal("150", Play.Shown("Bet"));
         Assert.Equal(150, PlayerPrefs.GetInt("Current Bet"));
+        Play.Do("click Lines Up");
+        Assert.Equal("100", Play.Shown("Current_Lines"));
 
         Play.Open("GUI_Slot", Stake(100, 1000000));
         Play.Do("click Lines Up", "click Bet Up");
@@ -220,5 +227,8 @@ public class SlotTests
         Assert.Equal(100 / 255f, bg.color.g);
         Assert.Equal("Background_4", bg.sprite.name);
         Assert.Equal(0f, Play.Get<Image>("Back Background").color.g);
+
+        Play.Open("GUI_Slot", () => PlayerPrefs.SetString("Version", "Custom"));
+        Assert.Equal("Background_1", Play.Get<Image>("BG").sprite.name);
     }
 }
