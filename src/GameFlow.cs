@@ -116,6 +116,10 @@ public class GameFlow : MonoBehaviour {
             FreeSpins.GetComponent<Text>().enabled = true;
             FreeSpins_Text.GetComponent<Text>().enabled = true;
             FreeSpins.GetComponent<Text>().text = free_spins.ToString();
+            // The minigame winnings are already in credits, so the free spins' own winnings start
+            // from nothing.
+            winnings = 0;
+            set_text_from_int("Credits", credits);
         }
 	}
 	
@@ -383,8 +387,14 @@ public class GameFlow : MonoBehaviour {
             activate_bonus();
 
             // Saved so free spins survive the scene change into the bonus round; Start reloads
-            // them.
+            // them. Their winnings so far are paid now, and the rest play after the bonus round.
             PlayerPrefs.SetInt("Free Spins", free_spins);
+            if (free_spins > 0)
+            {
+                credits += winnings;
+                PlayerPrefs.SetInt("Credits", credits);
+                free_spins = 0;
+            }
         }
 	}
 
@@ -473,7 +483,7 @@ public class GameFlow : MonoBehaviour {
                     spinner.col_timers[4] += 3.0f;
                     canvas.GetComponent<Sounds>().play_bonus_1_2_sound();
                     Camera.main.GetComponent<Sounds>().play_drum_roll_sound();
-                }else if(bonus >= col)
+                }else if(bonus != 3)
                 {
                     canvas.GetComponent<Sounds>().play_bonus_1_2_sound();
                 }else if(bonus == 3)

@@ -728,7 +728,7 @@ public Image[] get_line(int line){
     }
     else if(line == 93){
         line_icons[0] = icon_array[0,2];
-        line_icons[1] = icon_array[1,3];
+        line_icons[1] = icon_array[1,1];
         line_icons[2] = icon_array[2,2];
         line_icons[3] = icon_array[3,2];
         line_icons[4] = icon_array[4,2];   

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -62,6 +63,8 @@ public class SlotTests
     public void Five_of_a_kind_pays_on_every_line_at_the_stake_per_line()
     {
         Play.Open("GUI_Slot", Stake(100, 200));
+        Game_Lines lines = Camera.main.GetComponent<Game_Lines>();
+        Assert.Equal(100, Enumerable.Range(1, 100).Select(line => string.Join(",", lines.get_line(line).Select(icon => icon.name))).Distinct().Count());
         Land((x, y) => "ten");
         Assert.Equal(100 * 1500 * 2, Flow.winnings);
         Assert.Equal(5000 + 300000, PlayerPrefs.GetInt("Credits"));
@@ -100,6 +103,14 @@ public class SlotTests
         Play.Do("wait 1");
         Assert.Equal("Bonus_Selector", Play.Scene);
         Assert.Equal("GUI_Slot", PlayerPrefs.GetString("Previous Level"));
+
+        Play.Open("GUI_Slot", () => PlayerPrefs.SetInt("Free Spins", 3));
+        Land((x, y) => y == 1 && x % 2 == 0 ? "Bonus" : "ten");
+        int won = Flow.winnings;
+        Play.Do("wait 5.5");
+        Assert.Equal("Bonus_Selector", Play.Scene);
+        Assert.Equal(5000 + won, PlayerPrefs.GetInt("Credits"));
+        Assert.Equal(3, PlayerPrefs.GetInt("Free Spins"));
     }
 
     [Fact]
@@ -205,6 +216,16 @@ public class SlotTests
         Assert.Equal("300", Play.Shown("Winnings"));
         Play.Reload("GUI_Slot");
         Assert.Equal("5300", Play.Shown("Credits"));
+
+        Play.Open("GUI_Slot", () =>
+        {
+            PlayerPrefs.SetInt("Minigame Winnings", 300);
+            PlayerPrefs.SetInt("Free Spins", 1);
+        });
+        Play.Until(() => Reels.spinning, 3);
+        Camera.main.GetComponent<Wild_Bonus>().deactivate();
+        Land(Nothing);
+        Assert.Equal(5300, PlayerPrefs.GetInt("Credits"));
     }
 
     [Fact]
