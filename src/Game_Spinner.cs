@@ -215,8 +215,8 @@ public class Game_Spinner : MonoBehaviour
 		flipper.GetComponent<Collider>().enabled = false;
 		stop_timer = 1.5f;
 		spin_number += 1;
-		// The upper bound is exclusive, so rand_num is 1..359.
-		int rand_num = Random.Range(1, rand_range);
+		// The upper bound is exclusive, so rand_num is 1..360.
+		int rand_num = Random.Range(1, rand_range + 1);
 
 		print ("Rand num = " + rand_num);
 		destination = 0;
@@ -256,6 +256,8 @@ public class Game_Spinner : MonoBehaviour
 		strikes = 0;
 		spin_number = 0;
 		winnings = 0;
+		bonus_mult = 0;
+		bonus_text.text = "" + bonus_mult.ToString() + "%";
 
 		GameObject.Find("Strike 1").GetComponent<Renderer>().material.mainTexture = blank;
 		GameObject.Find("Strike 2").GetComponent<Renderer>().material.mainTexture = blank;
@@ -267,8 +269,9 @@ public class Game_Spinner : MonoBehaviour
 		print("Starting Angle = " + rnd);
 		Vector3 temp = new Vector3 (0, rnd, 0);
 		transform.Rotate(temp);
-		// total_rot must track the actual rotation, or stops land on the wrong slice.
-		total_rot = rnd;
+		// Rotate is relative, so total_rot adds it to track the actual rotation, or stops land on
+		// the wrong slice.
+		total_rot = (total_rot + rnd) % 360;
 
 		reset_stopper = 1.5f;
 	}

@@ -122,8 +122,8 @@ public class Horse_Race : MonoBehaviour {
 				x = horses [i].transform.position.x;
 		}
 
-		//most of the time, pick a new horse that hasn't finished yet
-		if (Random.Range (0, 100) < 70) {
+		//most of the time, and always once the last one has finished, pick a new horse that hasn't finished yet
+		if (Random.Range (0, 100) < 70 || finished_position [moving_horse] != 0) {
 			int rand = Random.Range (0, 5);
 			while (finished_position [rand] != 0) {
 				rand = Random.Range (0, 5);

@@ -91,6 +91,8 @@ public class Bomb_Game : MonoBehaviour {
                 }
 
                 detonate = false;
+                // The game is over: no further round starts while the end timer runs.
+                wire_selected = false;
                 end_timer = 2f;
             }
             else {
@@ -220,6 +222,7 @@ public class Bomb_Game : MonoBehaviour {
         advance = false;
         wire_selected = false;
         detonate = false;
+        picked_pliers = null;
 
         // Give the player a sense that the hidden prizes and multipliers have shuffled
         set_multipliers();

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
@@ -78,17 +79,25 @@ public class MinigameTests
         foreach (string from in Paths)
         {
             Start("Minigame-Bomb", from, 1);
-            Play.Do("click Red/Wire-mid");
-            Assert.False(Play.Get<ParticleRenderer>("RedSparks1").enabled);
             int won = 0;
             for (int round = 1; round < 30 && Play.Scene == "Minigame-Bomb"; round++)
             {
+                Play.Do("click Red/Wire-mid");
+                Assert.False(Play.Get<ParticleRenderer>("RedSparks1").enabled);
                 Play.Do("click Pliers" + (round % 5 + 1), "mouse 3 4", "click Blue/Wire-mid");
                 won = Run("Minigame-Bomb", "GUI/Winnings", 9);
                 Assert.True(won > 0);
             }
             Finished(from, "Bomb Defusal", won);
         }
+
+        Start("Minigame-Bomb", "GUI_Slot", 1);
+        Play.Do("click Pliers1", "click Blue/Wire-mid", "wait 9", "click Pliers2");
+        string zero = new[] { "Red", "Blue", "Yellow", "Green" }.First(wire => Play.Get<Wire_Score>(wire + "Score").prize_value == 0);
+        Play.Do("click " + zero + "/Wire-mid");
+        Play.Until(() => GameObject.Find("Explosion") != null, 8);
+        Play.Do("wait 1");
+        Assert.False(Play.Get<Collider>("Pliers3").enabled);
     }
 
     [Fact]
@@ -98,7 +107,11 @@ public class MinigameTests
         {
             Start("Minigame-HorseRacing", from, 1);
             Play.Do("click Horses/Green", "click Horses/Red");
-            Assert.Equal(3, GameObject.Find("Horses").GetComponent<Horse_Race>().picked_horse);
+            Horse_Race race = Play.Get<Horse_Race>("Horses");
+            Assert.Equal(3, race.picked_horse);
+            Play.Until(() => Play.Shown("Rule Text").StartsWith("User finished"));
+            for (int horse = 0; horse < 5; horse++)
+                Assert.Equal(13.5f - 0.4f * race.finished_position[horse], race.horses[horse].transform.position.x, 3);
             Finished(from, "Horse Racing", Run("Minigame-HorseRacing", "Rule Text", 60));
         }
     }
@@ -174,6 +187,16 @@ public class MinigameTests
             Assert.Null(GameObject.Find("Spin Button"));
             Finished(from, "Spinner", Run("Minigame-Spinner", "Total", 10));
         }
+
+        Start("Minigame-Spinner", "GUI_Slot", 3);
+        Game_Spinner wheel = Play.Get<Game_Spinner>("Wheel");
+        Play.Do("click Spin Button", "wait 40", "key R");
+        string[] slices = Enumerable.Range(1, 25).Select(i => Play.Shown("Wheel/" + i)).ToArray();
+        Play.Do("click Spin Button", "wait 40");
+        int slice = 0;
+        for (float edge = 0; edge <= wheel.transform.eulerAngles.y % 360; edge += slice >= 21 && slice <= 23 ? 10 : 15)
+            slice++;
+        Assert.Equal(slices[slice - 1].Replace("\n", "").Replace("K", "000"), wheel.winnings.ToString());
     }
 
     [Theory]
