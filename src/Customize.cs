@@ -71,7 +71,7 @@ public class Customize : MonoBehaviour {
 			obj = GameObject.Find (name + " Pic");
 		}
 		if (url != "Default") {			
-			WWW www = new WWW (url);
+			using WWW www = new WWW (url);
 			yield return www;
 			obj.GetComponent<Image> ().overrideSprite = Sprite.Create (www.texture, new Rect (0, 0, www.texture.width, www.texture.height), new Vector2 (0.5f, 0.5f));
 		}
@@ -82,8 +82,8 @@ public class Customize : MonoBehaviour {
 	}
 
 	public void advance_to_game () {
-		// The game scene reads "Version" 3 as custom icon mode.
-		PlayerPrefs.SetInt ("Version", 3);
+		// The game scene reads "Version" "Custom" as custom icon mode.
+		PlayerPrefs.SetString ("Version", "Custom");
 		SceneManager.LoadScene ("Main_Slot");
 	}
 }

@@ -106,8 +106,8 @@ public class Customize2 : MonoBehaviour
         letters_icon_array = remove_locked(letters_icon_array, "Purple");
         letters_icon_array = remove_locked(letters_icon_array, "Green");
 
-        // Every set falls back to the name "Custom Set 1" until it is renamed.
-        customsetname.text = PlayerPrefs.GetString("Custom Set " + current_set + " Name", "Custom Set 1");
+        // Every set falls back to the name "Custom Set N" until it is renamed.
+        customsetname.text = PlayerPrefs.GetString("Custom Set " + current_set + " Name", "Custom Set " + current_set);
         show_custom_set(current_set, true);
     }
 
@@ -200,9 +200,9 @@ public class Customize2 : MonoBehaviour
         page_num = 0;
         show_menu();
         load_icons();
-        // Set after the menu opens so that the next pick saves under the "Background" key rather
-        // than an icon slot.
-        custom_icon = "Background";
+        // Set after the menu opens so that the next pick saves under the "BG" key rather than an
+        // icon slot.
+        custom_icon = "BG";
         print(custom_icon);
     }
 
@@ -305,7 +305,10 @@ public class Customize2 : MonoBehaviour
         {
             // Stored as a Resources path so that show_custom_set can load it back later.
             string new_icon_str = "Icons/" + category + "/" + new_icon;
-            PlayerPrefs.SetString("Custom Set " + PlayerPrefs.GetInt("Custom Set", 1) + " " + custom_icon, new_icon_str);
+            if (custom_icon == "BG")
+                PlayerPrefs.SetInt("Custom Set " + PlayerPrefs.GetInt("Custom Set", 1) + " BG", int.Parse(new_icon.Substring("Background_".Length)));
+            else
+                PlayerPrefs.SetString("Custom Set " + PlayerPrefs.GetInt("Custom Set", 1) + " " + custom_icon, new_icon_str);
             print(custom_icon + " becomes " + new_icon_str);
             GameObject army = GameObject.Find(custom_icon);
             army.GetComponent<Image>().sprite = create_sprite(Resources.Load(new_icon_str));
@@ -366,9 +369,8 @@ public class Customize2 : MonoBehaviour
 
     public void next_page()
     {
-        // Paging is blocked only when the list is shorter than the current page's end, so an
-        // exactly full list still allows moving on to one empty page.
-        if (curr_list().Count < (page_num+1) * icons_per_page)
+        // Paging is blocked once the list ends within or at the current page's end.
+        if (curr_list().Count <= (page_num+1) * icons_per_page)
         {
             return;
         }
@@ -452,7 +454,7 @@ public class Customize2 : MonoBehaviour
             cust_set = 1;
         }
         PlayerPrefs.SetInt("Custom Set", cust_set);
-        customsetname.text = PlayerPrefs.GetString("Custom Set " + cust_set + " Name", "Custom Set 1");
+        customsetname.text = PlayerPrefs.GetString("Custom Set " + cust_set + " Name", "Custom Set " + cust_set);
         show_custom_set(cust_set, false);
         print("Custom Set " + cust_set);
         int bg_num = PlayerPrefs.GetInt("Custom Set " + cust_set + " BG", 1);
@@ -468,7 +470,7 @@ public class Customize2 : MonoBehaviour
             cust_set = 5;
         }
         PlayerPrefs.SetInt("Custom Set", cust_set);
-        customsetname.text = PlayerPrefs.GetString("Custom Set " + cust_set + " Name", "Custom Set 1");
+        customsetname.text = PlayerPrefs.GetString("Custom Set " + cust_set + " Name", "Custom Set " + cust_set);
         show_custom_set(cust_set, false);
         print("Custom Set " + cust_set);
         int bg_num = PlayerPrefs.GetInt("Custom Set " + cust_set + " BG", 1);

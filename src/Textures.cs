@@ -46,16 +46,16 @@ public class Textures : MonoBehaviour
 	public IEnumerator assign_texture(string url, int icon)
 	{
 		print (url);
-		WWW www = new WWW(url);
+		using WWW www = new WWW(url);
 		yield return www;
 		// Still waits for a request to the literal "Default" string before using the standard
 		// icon.
 		if(url == "Default")
 		{
 			icon_set_custom[icon] = icon_set_standard[icon];
-			// The "Default" path does not check for 13 loads, so custom_load_complete is set only
-			// when the last load is a real URL.
 			num_loads += 1;
+			if(num_loads >= 13)
+				custom_load_complete = true;
 		}
 		else
 		{

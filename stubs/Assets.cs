@@ -116,9 +116,12 @@ namespace UnityEngine
     }
 
     /// <summary>Fetches a file path, file:// or http:// address for real, before its first yield.</summary>
-    public class WWW
+    public class WWW : IDisposable
     {
         public Texture2D texture;
+
+        /// <summary>The fetch holds nothing once its constructor is done, so there is nothing to free.</summary>
+        public void Dispose() { }
 
         public WWW(string url)
         {

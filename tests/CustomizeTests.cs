@@ -25,6 +25,9 @@ public class CustomizeTests
         Play.Do("click Next Set");
         Assert.Equal(1, PlayerPrefs.GetInt("Custom Set"));
         Assert.Equal("Fruit", Play.Get<InputField>("CustomSetName").text);
+        Play.Do("click Change Background", "click Row 1/Background_3");
+        Play.Reload("Customize2");
+        Assert.Equal("Background_3", Play.Get<Image>("BG").sprite.name);
 
         PlayerPrefs.SetString("Emoji_Icons_Unlocked", "Yes");
         Play.Reload("Customize2");
@@ -65,5 +68,6 @@ public class CustomizeTests
         Assert.Equal("custom_icon", Play.Get<Image>("Icon 2 Pic").overrideSprite.texture.name);
         Play.Do("click Play");
         Assert.Equal("Main_Slot", Play.Scene);
+        Assert.Equal("Background_1", Play.Get<Image>("BG").sprite?.name);
     }
 }
