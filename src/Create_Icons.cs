@@ -100,7 +100,7 @@ public class Create_Icons : MonoBehaviour {
 	//create icon at position and place it on the board
 	public Image create_icon(string nm, Vector2 pos, Sprite spr)
 	{
-		Image temp = (Image) Instantiate (icon);
+		Image temp = Instantiate (icon);
 
         //set the icon to be child of icon holder
 		temp.transform.SetParent (GameObject.Find("Icons").transform);

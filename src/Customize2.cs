@@ -262,7 +262,7 @@ public class Customize2 : MonoBehaviour
 
         for (int i = page_num*icons_per_page; i < (page_num+1)*icons_per_page; i++)
         {
-            Button temp_icon = (Button)Instantiate(icon);
+            Button temp_icon = Instantiate(icon);
             temp_icon.GetComponent<Button>().transform.SetParent(GameObject.Find("Row " + current_row).transform);
             temp_icon.transform.localScale = new Vector3(1, 1, 1);
 

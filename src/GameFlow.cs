@@ -340,8 +340,8 @@ public class GameFlow : MonoBehaviour {
             FreeSpins.GetComponent<Text>().enabled = true;
             FreeSpins_Text.GetComponent<Text>().enabled = true;
             free_spins += spins + 2;
-            FreeSpins.GetComponent<UnityEngine.UI.Text>().text = free_spins.ToString();
-            alert.GetComponent<UnityEngine.UI.Text>().text = "Free Spins!";
+            FreeSpins.GetComponent<Text>().text = free_spins.ToString();
+            alert.GetComponent<Text>().text = "Free Spins!";
             int temp = PlayerPrefs.GetInt("Free Spins Won", 0);
             temp += 1;
             PlayerPrefs.SetInt("Free Spins Won", temp);
@@ -372,7 +372,7 @@ public class GameFlow : MonoBehaviour {
             total_winnings += winnings;
             PlayerPrefs.SetInt("Total Winnings", total_winnings);
 
-            print("Spins: " + spins + "  --- Average Winnings: " + ((float)total_winnings / (float)spins));
+            print("Spins: " + spins + "  --- Average Winnings: " + ((float)total_winnings / spins));
 
         }
 
@@ -455,7 +455,7 @@ public class GameFlow : MonoBehaviour {
 
     private void activate_bonus()
     {
-        alert.GetComponent<UnityEngine.UI.Text>().text = "Bonus!";
+        alert.GetComponent<Text>().text = "Bonus!";
 
         bonus_timer = 5.0f;
     }

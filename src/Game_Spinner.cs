@@ -70,7 +70,7 @@ public class Game_Spinner : MonoBehaviour
 		wheels[10] = wheel11;
 	
 		reset_stopper = 0;
-		string temp = "" + bonus_mult.ToString() + "%";
+		string temp = bonus_mult.ToString() + "%";
 		bonus_text.text = temp;
 		
 
@@ -128,7 +128,7 @@ public class Game_Spinner : MonoBehaviour
 
 		// Stop angles are the running sum of slice widths plus 7.5, e.g. slice 1 stops at 7.5,
 		// slice 2 at 22.5.
-		float angle = 0 + 7.5f;
+		float angle = 7.5f;
 		for(int i = 1; i < 26; i++)
 		{
 			stop_angle[i] = angle;
@@ -208,7 +208,7 @@ public class Game_Spinner : MonoBehaviour
 		
 		// Every spin adds 20 percentage points to the bonus before its outcome is known.
 		bonus_mult += 20;
-		string temp = "" + bonus_mult.ToString() + "%";
+		string temp = bonus_mult.ToString() + "%";
 		bonus_text.text = temp;
 		
 		// Disabled during the spin; it is never re-enabled in this class.
@@ -257,7 +257,7 @@ public class Game_Spinner : MonoBehaviour
 		spin_number = 0;
 		winnings = 0;
 		bonus_mult = 0;
-		bonus_text.text = "" + bonus_mult.ToString() + "%";
+		bonus_text.text = bonus_mult.ToString() + "%";
 
 		GameObject.Find("Strike 1").GetComponent<Renderer>().material.mainTexture = blank;
 		GameObject.Find("Strike 2").GetComponent<Renderer>().material.mainTexture = blank;
@@ -265,7 +265,7 @@ public class Game_Spinner : MonoBehaviour
 		GameObject.Find("Canvas").GetComponent<Wheel_Setup>().show_spin();
 		change_wheel();
 		// Upper bound is exclusive, so this picks stop_angle[0..24]; index 0 holds 0.
-		float rnd = stop_angle[Random.Range(0, 25)] + 0;
+		float rnd = stop_angle[Random.Range(0, 25)];
 		print("Starting Angle = " + rnd);
 		Vector3 temp = new Vector3 (0, rnd, 0);
 		transform.Rotate(temp);
@@ -301,7 +301,7 @@ public class Game_Spinner : MonoBehaviour
 		{
 			bonus_mult = 0;
 		}
-		string temp = "" + bonus_mult.ToString() + "%";
+		string temp = bonus_mult.ToString() + "%";
 		bonus_text.text = temp;
 
 		if(strikes >= 3)

@@ -30,7 +30,7 @@ public class HighScore : MonoBehaviour
 
             for (int i = 1; i <= 10; i++)
             {
-                nameString += PlayerPrefs.GetString(highscore_key + "Name " + i.ToString(), "Player1").ToString() + "\n";
+                nameString += PlayerPrefs.GetString(highscore_key + "Name " + i.ToString(), "Player1") + "\n";
             }
 
             GameObject.Find("Names").GetComponent<Text>().text = nameString;

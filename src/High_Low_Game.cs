@@ -113,23 +113,23 @@ public class High_Low_Game : MonoBehaviour {
 				if (card_vals [curr_card] > card_vals [curr_card - 1]) {
 					print ("Correct");
 					bank += bet;
-					Camera.main.GetComponent <AudioSource>().PlayOneShot (win_sound, PlayerPrefs.GetFloat("Volume", 1) * 1);
+					Camera.main.GetComponent <AudioSource>().PlayOneShot (win_sound, PlayerPrefs.GetFloat("Volume", 1));
 					won = true;
 				} else {
 					print ("Incorrect");
 					bank -= bet;
-					Camera.main.GetComponent <AudioSource>().PlayOneShot (lose_sound, PlayerPrefs.GetFloat("Volume", 1) * 1);
+					Camera.main.GetComponent <AudioSource>().PlayOneShot (lose_sound, PlayerPrefs.GetFloat("Volume", 1));
 				}
 			} else if (guess == "lower") {
 				if (card_vals [curr_card] < card_vals [curr_card - 1]) {
 					print ("Correct");
 					bank += bet;
-					Camera.main.GetComponent <AudioSource>().PlayOneShot (win_sound, PlayerPrefs.GetFloat("Volume", 1) * 1);
+					Camera.main.GetComponent <AudioSource>().PlayOneShot (win_sound, PlayerPrefs.GetFloat("Volume", 1));
 					won = true;
 				} else {
 					print ("Incorrect");
 					bank -= bet;
-					Camera.main.GetComponent <AudioSource>().PlayOneShot (lose_sound, PlayerPrefs.GetFloat("Volume", 1) * 1);
+					Camera.main.GetComponent <AudioSource>().PlayOneShot (lose_sound, PlayerPrefs.GetFloat("Volume", 1));
 				}
 			}
 			// A tie counts as wrong in the checks above, so this adds back the stake that was

@@ -150,7 +150,7 @@ public class Horse_Race : MonoBehaviour {
 
 				Vector3 pos = horses [moving_horse].transform.position;
 				// Finishers are parked in a row left of 13.5: 1st at 13.1, 2nd at 12.7, and so on.
-				pos.x = 13.5f - (float)(0.40f * (float)user_finish);
+				pos.x = 13.5f - 0.40f * user_finish;
 				horses [moving_horse].transform.position = pos;
 
 				string txt = horses [moving_horse].name + " Prize Text";

@@ -313,7 +313,7 @@ public class Bomb_Game : MonoBehaviour {
 
         // One step per 25 of bet, with integer division, so a bet of 60 gives 2 and any bet below
         // 25 is raised to 1.
-        int multiplier = (int)PlayerPrefs.GetInt("Current Bet", 25) / 25;
+        int multiplier = PlayerPrefs.GetInt("Current Bet", 25) / 25;
 
         if (PlayerPrefs.GetString("Previous Level", "Main_Slot") == "Minigame_Menu") {
             multiplier = 20;            // Free play minigame multipliers
