@@ -21,7 +21,7 @@ public class Customize : MonoBehaviour {
 			index = index.Trim (' ');
 
 			if (path != "Default") {
-				StartCoroutine (change_picture (PlayerPrefs.GetString (key, "Default")));
+				StartCoroutine (change_picture (path));
 			} else {
 				// Standard icons are stored zero-based, so index 1 reads element 0.
 				Texture2D bt = (Texture2D)Camera.main.GetComponent<Textures> ().icon_set_standard [int.Parse (index) - 1];

@@ -182,13 +182,11 @@ public class Customize2 : MonoBehaviour
     {
         resource_textures = null;
         resource_textures = Resources.LoadAll("Icons/" + cat);
-        int output_count = 0;
         foreach (UnityEngine.Object test in resource_textures)
         {
             Sprite add = create_sprite(test);
             add.name = test.name;
             list.Add(add);
-            output_count++;
         }
 
         return list;

@@ -213,8 +213,7 @@ public class GameFlow : MonoBehaviour {
         GameObject.Find("Line_Win").GetComponent<Text>().text = str_temp;
 
         //get the line
-        Image[] img_temp = new Image[5];
-        img_temp = game_lines.get_line(curr_line_win);
+        Image[] img_temp = game_lines.get_line(curr_line_win);
         
         //create the boxes around the icons
         for (int i = 0; i < 5; ++i)
@@ -403,8 +402,7 @@ public class GameFlow : MonoBehaviour {
 	//use icon odds to search thru pays
 	int check_line(int line)
 	{
-		Image[] line_icons = new Image[5];
-        line_icons = game_lines.get_line (line);
+		Image[] line_icons = game_lines.get_line (line);
         int size = 13;
 
 		int[] x = new int[size];
@@ -515,12 +513,9 @@ public class GameFlow : MonoBehaviour {
         set_text_from_int("Credits", credits);
     }
 
-	//set_text_from_int
 	public void set_text_from_int(string nm, int val)
 	{
-		GameObject tempGO = GameObject.Find (nm);
-		string tempstring = val.ToString();
-		tempGO.GetComponent<Text>().text = tempstring;
+		GameObject.Find (nm).GetComponent<Text>().text = val.ToString();
 	}
 
 }

@@ -70,8 +70,7 @@ public class Game_Spinner : MonoBehaviour
 		wheels[10] = wheel11;
 	
 		reset_stopper = 0;
-		string temp = bonus_mult.ToString() + "%";
-		bonus_text.text = temp;
+		bonus_text.text = bonus_mult.ToString() + "%";
 		
 
 		int cbet = PlayerPrefs.GetInt("Current Bet", 25);
@@ -208,8 +207,7 @@ public class Game_Spinner : MonoBehaviour
 		
 		// Every spin adds 20 percentage points to the bonus before its outcome is known.
 		bonus_mult += 20;
-		string temp = bonus_mult.ToString() + "%";
-		bonus_text.text = temp;
+		bonus_text.text = bonus_mult.ToString() + "%";
 		
 		// Disabled during the spin; it is never re-enabled in this class.
 		flipper.GetComponent<Collider>().enabled = false;
@@ -301,8 +299,7 @@ public class Game_Spinner : MonoBehaviour
 		{
 			bonus_mult = 0;
 		}
-		string temp = bonus_mult.ToString() + "%";
-		bonus_text.text = temp;
+		bonus_text.text = bonus_mult.ToString() + "%";
 
 		if(strikes >= 3)
 		{
@@ -374,9 +371,8 @@ public class Game_Spinner : MonoBehaviour
 	
 	private void get_value()
 	{
-		GameObject dest = null;
 		string temp = destination.ToString();
-		dest = GameObject.Find(temp);
+		GameObject dest = GameObject.Find(temp);
 		print("Name: " + temp);
 		// Turns the stacked wheel text back into a number, e.g. "1\n2\nK" becomes "12000".
 		string value = get_string(dest.GetComponent<TextMesh>().text);

@@ -85,8 +85,7 @@ public class HowToPlay : MonoBehaviour {
 
 	public virtual string get_howto_text ()
 	{
-		string howto = string.Empty;
-		howto = "You play to win the game";
+		string howto = "You play to win the game";
 		return howto;
 	}
 }

@@ -233,14 +233,11 @@ public class Icon_Store : MonoBehaviour
 
         resource_textures = Resources.LoadAll("Icons/" + cat);
 
-        int i = 0;
-
         foreach (Object tx in resource_textures)
         {
             Sprite spr = create_sprite(tx);
             spr.name = tx.name;
             list.Add(spr);
-            i++;
         }
 
         return list;

@@ -78,11 +78,9 @@ public class Pay_Table_UI : MonoBehaviour{
     
     private void update_pays(){
         
-        int denom;
-        
         // Pay per line, using integer division. With a bet of 50 on 25 lines it is 2. A bet
         // smaller than the line count gives 0, and every shown pay becomes 0.
-        denom = PlayerPrefs.GetInt("Current Bet", 25) / PlayerPrefs.GetInt("Lines", 25);
+        int denom = PlayerPrefs.GetInt("Current Bet", 25) / PlayerPrefs.GetInt("Lines", 25);
         
         for(int i = 1; i < 11; i++){
             
@@ -185,8 +183,6 @@ public class Pay_Table_UI : MonoBehaviour{
     private Sprite create_sprite(Object obj){
         
         Texture2D texture = (Texture2D) obj;
-        
-        Sprite temp = new Sprite();
         
         // Uses a 128 by 128 region from the texture's bottom-left corner, with the pivot at the
         // bottom-left.

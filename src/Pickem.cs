@@ -86,10 +86,8 @@ public class Pickem : MonoBehaviour {
 
 			picks--;			//reduce picks as it was used
 
-			Pickem_GamePlay gamePlay = Camera.main.GetComponent <Pickem_GamePlay> ();	//get gameplay reference
-
 			//get the prize of this card
-			prize = Camera.main.GetComponent <Pickem_GamePlay> ().prizes [val];
+			prize = gameplay.prizes [val];
 			if (prize == 0)				//if prize is 0, give 3 picks
 				picks += 3;
 			else if (prize < 0) {		//if prize is <0, give new pick and make number positive
@@ -97,9 +95,9 @@ public class Pickem : MonoBehaviour {
 				prize *= -1;
 			}
 
-			gamePlay.winnings += prize;		//add prize to winnings
+			gameplay.winnings += prize;		//add prize to winnings
 
-			Camera.main.GetComponent <Update_Winnings> ().set_increment (gamePlay.winnings);	//update winnings display
+			Camera.main.GetComponent <Update_Winnings> ().set_increment (gameplay.winnings);	//update winnings display
 
 			//update picks,display new value
 			PlayerPrefs.SetInt("Pickem Picks", picks);

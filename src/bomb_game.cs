@@ -114,7 +114,6 @@ public class Bomb_Game : MonoBehaviour {
                 green_score.GetComponent<Renderer>().enabled = true;
 
                 advance = true;
-                advance = true;
                 timer = 3f;
             }
         }
@@ -355,9 +354,7 @@ public class Bomb_Game : MonoBehaviour {
     // Get list of all pliers in the scene
     void get_pliers() {
 
-        pliers_list = new GameObject[5];
-        // This replaces the array above; the scene must hold at least five tagged pliers, or the
-        // loop below fails.
+        // The scene must hold at least five tagged pliers, or the loop below fails.
         pliers_list = GameObject.FindGameObjectsWithTag("Plier");
 
         // Save default positions
