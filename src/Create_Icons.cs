@@ -50,20 +50,20 @@ public class Create_Icons : MonoBehaviour {
 
 
         float  x_start = -400;
-        float  y_start = 200;
-        float  x_box = 325;
-        float  y_box = 200;
+        float  row_spacing = 200;
+        float  y_start = 325;
+        float  column_spacing = 200;
 
         odds = Camera.main.GetComponent<Game_Odds>();
 
         create_icon_array();
 
-		// The names look swapped, but the values give columns 325 apart starting at x = -400, and
-		// rows 200 apart starting at y = 325. For example, [1,2] maps to (-75, -75).
+		// Columns are 200 apart starting at x = -400, and rows 200 apart starting at y = 325. For
+		// example, [1,2] maps to (-200, -75).
 		for (int x = 0; x < 5; x++) {
 			for (int y = 0; y < 5; y++) {
                 //set the tile positions in a 2D array
-				icon_positions [x, y] = new Vector2 (x_start + x * y_box, x_box - y * y_start);
+				icon_positions [x, y] = new Vector2 (x_start + x * column_spacing, y_start - y * row_spacing);
 			}
 		}
 

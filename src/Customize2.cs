@@ -182,10 +182,10 @@ public class Customize2 : MonoBehaviour
     {
         resource_textures = null;
         resource_textures = Resources.LoadAll("Icons/" + cat);
-        foreach (UnityEngine.Object test in resource_textures)
+        foreach (UnityEngine.Object resource in resource_textures)
         {
-            Sprite add = create_sprite(test);
-            add.name = test.name;
+            Sprite add = create_sprite(resource);
+            add.name = resource.name;
             list.Add(add);
         }
 
@@ -308,8 +308,8 @@ public class Customize2 : MonoBehaviour
             else
                 PlayerPrefs.SetString("Custom Set " + PlayerPrefs.GetInt("Custom Set", 1) + " " + custom_icon, new_icon_str);
             print(custom_icon + " becomes " + new_icon_str);
-            GameObject army = GameObject.Find(custom_icon);
-            army.GetComponent<Image>().sprite = create_sprite(Resources.Load(new_icon_str));
+            GameObject slot = GameObject.Find(custom_icon);
+            slot.GetComponent<Image>().sprite = create_sprite(Resources.Load(new_icon_str));
         }
         for (int j = 1; j < page_rows + 1; j++)
         {

@@ -93,8 +93,8 @@ public class Customize_Background : MonoBehaviour {
         {
             high = false;
         }
-        Color set_color = new Color(red / 255f, green / 255f, blue / 255f);
-        go.GetComponent<Image>().color = set_color;
+        Color color = new Color(red / 255f, green / 255f, blue / 255f);
+        go.GetComponent<Image>().color = color;
         if (high)
         {
             red_slider.GetComponent<Slider>().value = red;

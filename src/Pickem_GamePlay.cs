@@ -108,7 +108,7 @@ public class Pickem_GamePlay : MonoBehaviour
 
 	private void set_textures()
 	{
-		Textures get_text = Camera.main.GetComponent<Textures>();
+		Textures textures = Camera.main.GetComponent<Textures>();
 
 		if(PlayerPrefs.GetInt("Version", 1) == 0)
 		{
@@ -118,12 +118,12 @@ public class Pickem_GamePlay : MonoBehaviour
 			print("Standard");
 			for(int i = 0; i < 13; i++)
 			{
-				card_textures[i] = get_text.Pickem_Card;
+				card_textures[i] = textures.Pickem_Card;
 			}
 			
 			foreach (Transform p in GameObject.Find("BG").transform)
 			{
-				p.GetComponent<Renderer>().material.mainTexture = get_text.felt_background;
+				p.GetComponent<Renderer>().material.mainTexture = textures.felt_background;
 			}
 		}
 

@@ -191,7 +191,7 @@ public class Spouse_Gameplay : MonoBehaviour {
 	//set card textures depending on game version
 	void set_textures ()
 	{
-		Textures texts = Camera.main.GetComponent <Textures>();
+		Textures textures = Camera.main.GetComponent <Textures>();
 
 		int game_version = PlayerPrefs.GetInt ("Version", 1);
 
@@ -202,10 +202,10 @@ public class Spouse_Gameplay : MonoBehaviour {
 			print ("Standard");
 			//standard cards
 			for (int i = 0; i < 5; i++)
-				spouse_textures [i] = texts.Pickem_Card_2;
+				spouse_textures [i] = textures.Pickem_Card_2;
 
 			foreach (Transform child in GameObject.Find ("BG").transform)
-				child.GetComponent <Renderer> ().material.mainTexture = texts.background;
+				child.GetComponent <Renderer> ().material.mainTexture = textures.background;
 		}
 
 		foreach (Transform child in GameObject.Find ("Spouses").transform) {

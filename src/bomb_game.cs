@@ -204,10 +204,10 @@ public class Bomb_Game : MonoBehaviour {
         green_score.GetComponent<Wire_Score>().assign_prize(mult * prizes[3]);
 
         // Show all multipliers
-        GameObject[] mults = GameObject.FindGameObjectsWithTag("Mult");
+        GameObject[] mult_labels = GameObject.FindGameObjectsWithTag("Mult");
 
-        foreach (GameObject mult2 in mults) {
-            mult2.GetComponent<Renderer>().enabled = true;
+        foreach (GameObject label in mult_labels) {
+            label.GetComponent<Renderer>().enabled = true;
 
         }
     }
@@ -242,10 +242,10 @@ public class Bomb_Game : MonoBehaviour {
         green_score.GetComponent<Renderer>().enabled = false;
 
         // Hide all Multipliers
-        GameObject[] mults = GameObject.FindGameObjectsWithTag("Mult");
+        GameObject[] mult_labels = GameObject.FindGameObjectsWithTag("Mult");
 
-        foreach (GameObject mult in mults) {
-            mult.GetComponent<Renderer>().enabled = false;
+        foreach (GameObject label in mult_labels) {
+            label.GetComponent<Renderer>().enabled = false;
         }
 
         // Reset wire
