@@ -1,13 +1,9 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using System.Collections.Generic;
 using UnityEngine.UI;
 
 public class Button_Click : MonoBehaviour
 {
-
-    private static Dictionary<string, int> js;
-
 
     // Use this for initialization
     void Start()

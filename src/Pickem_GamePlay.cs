@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using System.Xml.Serialization;
 
 public class Pickem_GamePlay : MonoBehaviour 
 {

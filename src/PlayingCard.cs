@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
 /// Playing card whose face is loaded from Resources at "Cards/&lt;number&gt;_of_&lt;suit&gt;".
@@ -9,8 +8,6 @@ public class PlayingCard : Cards {
 	private string number;		//2-10, jack, queen, king, ace
 	private string suit;		//spades, diamonds, clubs, hearts
 	private string full_name;	//"number_of_suit"
-
-	private static Dictionary <string, int> kb;
 
 	//returns the card's number
 	public int get_num () {
